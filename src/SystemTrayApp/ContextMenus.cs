@@ -67,6 +67,7 @@ namespace SystemTrayApp
             item = new ToolStripMenuItem();
             item.Text = "Previous messages";
             item.Name = "previous";
+            item.Click += new EventHandler(lastmsg);
             contextMenu.Items.Add(item);
 
             // separator.
@@ -77,6 +78,19 @@ namespace SystemTrayApp
             item = new ToolStripMenuItem();
             item.Text = "Functions";
             item.Name = "functions";
+            // One entry for each function that the service desk published and that has not expired.
+            foreach (MenuFunction function in GetSoap.MenuFunctions())
+            {
+                if (string.IsNullOrEmpty(function.expire) || DateTime.Parse(function.expire, System.Globalization.CultureInfo.InvariantCulture) > DateTime.UtcNow)
+                {
+                    ToolStripMenuItem functionItem = new ToolStripMenuItem();
+                    functionItem.Text = function.title;
+                    functionItem.ToolTipText = function.description;
+                    functionItem.Tag = function.url;
+                    functionItem.Click += new EventHandler(Support_Click);
+                    item.DropDownItems.Add(functionItem);
+                }
+            }
             contextMenu.Items.Add(item);
 
             sep = new ToolStripSeparator();
@@ -178,7 +192,7 @@ namespace SystemTrayApp
         {
             if (!_aboutToClose)
             {
-                Process.Start("https://" + Globals.ServiceNow_URL + "/connection_test.do");
+                BusyApplications.GoToURL("https://" + Globals.ServiceNow_URL + "/connection_test.do");
             }
         }
 
@@ -300,7 +314,7 @@ namespace SystemTrayApp
         {
             if (!_aboutToClose)
             {
-                Process.Start("http://www.syvavik.example");
+                BusyApplications.GoToURL("http://www.syvavik.example");
             }
         }
 

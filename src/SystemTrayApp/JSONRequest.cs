@@ -98,16 +98,18 @@ namespace SystemTrayApp
                     if (str.IndexOf("__error") > 0)
                     {
                         LogWriter.WriteLog(str, true);
-                        // A body containing "__error" counts as success for the caller even though
-                        // the server reported a problem.
-                        return "ok"; // the error is only logged, the call still counts as done
+                        return "error";
                     }
                 }
 
                 // Any status other than 200 that does not throw, such as 201 or 204, is returned
                 // as "error". GetResponse throws on 4xx and 5xx codes, so those arrive in the
                 // catch block.
-                if (response.StatusCode == HttpStatusCode.OK)
+                // The response is closed before the check: Mono keeps the connection of an empty
+                // body until then, and a later request to the instance waits for it.
+                HttpStatusCode status = response.StatusCode;
+                response.Close();
+                if (status == HttpStatusCode.OK)
                 {
                     return "ok";
                 }
@@ -231,12 +233,23 @@ namespace SystemTrayApp
             }
         }
         /// <summary>
-        /// This always returns an empty string, and url is ignored.
+        /// The body of a GET of url, sent with the same Basic credential as the calls above, or
+        /// an empty string when the request fails.
         /// </summary>
         public static string GetHTTP(string url)
         {
             string response = "";
-
+            try
+            {
+                WebClient client = new WebClient();
+                client.Encoding = Encoding.UTF8;
+                client.Headers.Add(HttpRequestHeader.Authorization, "Basic " + ProcessIcon.pwd(3));
+                response = client.DownloadString(url);
+            }
+            catch (Exception e)
+            {
+                LogWriter.WriteLog("Exception: GetHTTP " + e.Message, true);
+            }
             return response;
         }
     }

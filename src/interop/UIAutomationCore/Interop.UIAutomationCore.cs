@@ -112,6 +112,14 @@ namespace interop.UIAutomationCore
         string CurrentClassName { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
     }
 
+    [TypeIdentifier]
+    [ComImport]
+    [Guid("352ffba8-0973-437c-a61f-f64cafd81df9")]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IUIAutomationCondition
+    {
+    }
+
     [Guid("a543cc6a-f4ae-494b-8239-c814481187a8")]
     [TypeIdentifier]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]

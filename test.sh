@@ -1,0 +1,11 @@
+#!/usr/bin/env bash
+# Builds SystemTrayApp and runs its tests under Mono and Xvfb, against the ServiceNow stand-in
+# (stubs/servicenow) and with the stand-in browser (stubs/browser) first on PATH.
+set -e
+cd "$(dirname "$0")"
+if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null || ! command -v xauth >/dev/null; then
+	apt-get update -qq
+	DEBIAN_FRONTEND=noninteractive apt-get install -y -qq mono-complete xvfb xauth >/dev/null
+fi
+stubs/servicenow/start.sh
+PATH="$PWD/stubs/browser:$PATH" MONO_IOMAP=all xvfb-run -a dotnet test tests/SystemTrayApp.Tests "$@"
