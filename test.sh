@@ -8,4 +8,6 @@ if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null || ! command
 	DEBIAN_FRONTEND=noninteractive apt-get install -y -qq mono-complete xvfb xauth >/dev/null
 fi
 stubs/servicenow/start.sh
+# A build node of an earlier build would start the tests without this display.
+export MSBUILDDISABLENODEREUSE=1
 PATH="$PWD/stubs/browser:$PATH" MONO_IOMAP=all xvfb-run -a dotnet test tests/SystemTrayApp.Tests "$@"
