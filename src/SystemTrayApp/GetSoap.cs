@@ -24,7 +24,10 @@ namespace SystemTrayApp
 
         const string TimeFormat = "yyyy-MM-dd HH:mm:ss";
 
-        public void Poll()
+        /// <summary>
+        /// False when the poll failed.
+        /// </summary>
+        public bool Poll()
         {
             try
             {
@@ -61,10 +64,12 @@ namespace SystemTrayApp
                 }
                 Settings.Default.last_updated = last_updated;
                 Settings.Default.Save();
+                return true;
             }
             catch (Exception e)
             {
                 LogWriter.WriteLog("GetSoap.Poll() " + e.Message, true);
+                return false;
             }
         }
 

@@ -58,10 +58,13 @@ namespace SystemTrayApp
             timer.Start();
         }
 
+        /// <summary>
+        /// The icon turns red while the instance cannot be reached or does not answer the poll.
+        /// </summary>
         internal void Poll(object sender, EventArgs e)
         {
-            ni.Icon = JSONRequest.isServiceNowAvailable() ? Resources.SystemTrayApp : Resources.SystemTrayRed;
-            GetSoap.Poll();
+            bool polled = GetSoap.Poll();
+            ni.Icon = polled && JSONRequest.isServiceNowAvailable() ? Resources.SystemTrayApp : Resources.SystemTrayRed;
         }
 
         /// <summary>

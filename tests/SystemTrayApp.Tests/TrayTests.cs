@@ -1,96 +1,12 @@
 using System;
-using System.Collections;
-using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace SystemTrayApp.Tests
 {
-    /// <summary>
-    /// The tray program as Program joins it: a ProcessIcon shown with its menu, against the
-    /// ServiceNow stand-in, with the stand-in browser (stubs/browser) on PATH.
-    /// </summary>
-    public class TrayTests : IDisposable
+    public class TrayTests : TrayFixture
     {
-        internal ProcessIcon icon = new ProcessIcon();
-        static readonly string browserLog = Path.Combine(Path.GetTempPath(), "xdg-open.log");
-
-        public TrayTests()
-        {
-            Globals.ServiceNow_URL = "localhost";
-            File.Delete(browserLog);
-            icon.Display();
-        }
-
-        public void Dispose()
-        {
-            icon.Dispose();
-        }
-
-        internal ToolStripMenuItem Item(string text)
-        {
-            return icon.ni.ContextMenuStrip.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == text);
-        }
-
-        internal void Click(string text)
-        {
-            Item(text).PerformClick();
-        }
-
-        /// <summary>
-        /// The URLs the stand-in browser was handed, once it has been given count of them.
-        /// </summary>
-        internal static string[] OpenedUrls(int count = 1)
-        {
-            for (int i = 0; i < 50 && (!File.Exists(browserLog) || File.ReadAllLines(browserLog).Length < count); i++)
-            {
-                Thread.Sleep(100);
-            }
-            return File.Exists(browserLog) ? File.ReadAllLines(browserLog) : new string[0];
-        }
-
-        /// <summary>
-        /// Runs action when the message loop of the modal dialog that opens next is running.
-        /// </summary>
-        internal static void WhenDialogShows(Action<Form> action)
-        {
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
-            timer.Interval = 300;
-            timer.Tick += (s, e) =>
-            {
-                Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
-                if (dialog != null)
-                {
-                    timer.Stop();
-                    action(dialog);
-                }
-            };
-            timer.Start();
-        }
-
-        /// <summary>
-        /// Exit's timers end the process, and here that would be the test host: Mono keeps them
-        /// in each thread's message queue, and they are stopped there.
-        /// </summary>
-        internal static void StopExitTimers()
-        {
-            BindingFlags hidden = BindingFlags.Static | BindingFlags.Instance | BindingFlags.NonPublic;
-            Type x11 = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11");
-            foreach (object queue in ((Hashtable)x11.GetField("MessageQueues", hidden).GetValue(null)).Values)
-            {
-                ArrayList timers = (ArrayList)queue.GetType().GetField("timer_list", hidden).GetValue(queue);
-                foreach (System.Windows.Forms.Timer timer in timers.ToArray())
-                {
-                    timer.Stop();
-                }
-            }
-        }
-
         [Fact]
         public void StartShowsTheTrayIconWithItsMenu()
         {
@@ -176,6 +92,27 @@ namespace SystemTrayApp.Tests
             Assert.Equal(new[] { "https://localhost/ess/create_feedback.do" }, OpenedUrls());
             Assert.Equal("The application is closing. Bye bye Ada...!", icon.ni.BalloonTipText);
             Assert.Contains("User Exited", JSONRequest.SN_WebRequest_read("x_norbebex_desktop_not_responses", "response=User%20Exited", "response", 1));
+        }
+
+        [Fact]
+        public void ReviewMachineSettingsUploadsThisMachinesAudit()
+        {
+            Func<int> audits = () => JSONRequest.SN_WebRequest_read("x_norbebex_desktop_not_audit", "computer_name=" + Environment.MachineName, "sys_id", 100000).Split(new[] { "sys_id" }, StringSplitOptions.None).Length;
+            int before = audits();
+            Click("Review machine settings");
+            Assert.Equal("Finished.", icon.ni.BalloonTipTitle);
+            Assert.Equal(before + 1, audits());
+
+            Globals.ServiceNow_URL = "localhost:1";
+            Click("Review machine settings");
+            Assert.Equal("Failed.", icon.ni.BalloonTipTitle);
+        }
+
+        [Fact]
+        public void GoodbyeNamesTheUserWhenTheServiceDeskDoesNotAnswer()
+        {
+            Globals.ServiceNow_URL = "localhost:1";
+            Assert.Equal(Environment.UserName, ProcessIcon.GetfirstName());
         }
     }
 }
