@@ -2,6 +2,7 @@
 // signed-in user's session from a service. Here the installer already runs as that user, so the
 // process is simply started.
 using System.Diagnostics;
+using System.IO;
 
 namespace murrayju.ProcessExtensions
 {
@@ -9,7 +10,9 @@ namespace murrayju.ProcessExtensions
     {
         public static void StartProcessAsCurrentUser(string appPath)
         {
-            Process.Start(appPath);
+            // The caller builds a Windows path; Mono finds the program beside its .config only
+            // under this machine's separator.
+            Process.Start(appPath.Replace('\\', Path.DirectorySeparatorChar));
         }
     }
 }
