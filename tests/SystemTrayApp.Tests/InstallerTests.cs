@@ -21,18 +21,9 @@ namespace SystemTrayApp.Tests
         /// </summary>
         static int[] RunningCopies()
         {
-            for (int i = 0; i < 50; i++)
-            {
-                int[] copies = Directory.GetDirectories("/proc").Select(Path.GetFileName).Where(p => p.All(char.IsDigit))
-                    .Where(p => { try { return File.ReadAllText("/proc/" + p + "/cmdline").Contains("SystemTrayApp.exe"); } catch { return false; } })
-                    .Select(int.Parse).ToArray();
-                if (copies.Length > 0)
-                {
-                    return copies;
-                }
-                Thread.Sleep(100);
-            }
-            return new int[0];
+            return Directory.GetDirectories("/proc").Select(Path.GetFileName).Where(p => p.All(char.IsDigit))
+                .Where(p => { try { return File.ReadAllText("/proc/" + p + "/cmdline").Contains("SystemTrayApp.exe"); } catch { return false; } })
+                .Select(int.Parse).ToArray();
         }
 
         [Fact]
@@ -43,6 +34,7 @@ namespace SystemTrayApp.Tests
                 run.SetValue("apex", "old copy");
                 run.SetValue("ApplicationName", "old copy");
             }
+            int[] running = RunningCopies();
             Hashtable state = new Hashtable();
             Installer1 installer = new Installer1();
             installer.Install(state);
@@ -53,7 +45,12 @@ namespace SystemTrayApp.Tests
                 Assert.DoesNotContain("apex", run.GetValueNames());
                 Assert.DoesNotContain("ApplicationName", run.GetValueNames());
             }
-            int[] copies = RunningCopies();
+            int[] copies = new int[0];
+            for (int i = 0; i < 50 && copies.Length == 0; i++)
+            {
+                Thread.Sleep(100);
+                copies = RunningCopies().Except(running).ToArray();
+            }
             Assert.NotEmpty(copies);
             foreach (int copy in copies)
             {
