@@ -12,7 +12,7 @@ if [ ! -f /usr/local/share/ca-certificates/servicenow-standin.crt ] || [ ! -f "$
 	openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj /CN=localhost \
 		-addext subjectAltName=DNS:localhost,IP:127.0.0.1 -keyout "$out/localhost.key" -out "$out/localhost.crt" 2>/dev/null
 	cp "$out/localhost.crt" /usr/local/share/ca-certificates/servicenow-standin.crt
-	update-ca-certificates >/dev/null
+	update-ca-certificates --fresh >/dev/null
 fi
 dotnet build -v q -nologo -o "$out" "$here/ServiceNowStandIn.csproj" >/dev/null
 nohup dotnet "$out/ServiceNowStandIn.dll" "$out" >"$out/standin.log" 2>&1 &
