@@ -13,6 +13,9 @@ if [ ! -f /usr/local/share/ca-certificates/servicenow-standin.crt ] || [ ! -f "$
 		-addext subjectAltName=DNS:localhost,IP:127.0.0.1 -keyout "$out/localhost.key" -out "$out/localhost.crt" 2>/dev/null
 	cp "$out/localhost.crt" /usr/local/share/ca-certificates/servicenow-standin.crt
 	update-ca-certificates --fresh >/dev/null
+	# Mono's cert-sync, run by that update, adds a new localhost certificate to its BTLS store, then
+	# deletes it with the old one of the same name; a second run adds it back.
+	if command -v cert-sync >/dev/null; then cert-sync --quiet /etc/ssl/certs/ca-certificates.crt; fi
 fi
 dotnet build -v q -nologo -o "$out" "$here/ServiceNowStandIn.csproj" >/dev/null
 nohup dotnet "$out/ServiceNowStandIn.dll" "$out" >"$out/standin.log" 2>&1 &
