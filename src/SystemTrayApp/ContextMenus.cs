@@ -325,7 +325,6 @@ namespace SystemTrayApp
             // is null.
             Properties.Settings.Default.CrashedTime = null;
             Properties.Settings.Default.Save();
-            System.Windows.Forms.Application.Exit();
 
             Timer timer1 = new Timer();
             timer1.Interval = 2000;
@@ -345,6 +344,7 @@ namespace SystemTrayApp
             {
                 // do nothing
             }
+            System.Windows.Forms.Application.Exit();
 
             // Ends the process with exit code 0 regardless of what is still running.
             Environment.Exit(0);

@@ -72,7 +72,7 @@ namespace SystemTrayApp
 						var exeName = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\SystemTrayApp.exe";
 						try
 						{
-								RegistryKey runOnceKey = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run", true);
+								using RegistryKey runOnceKey = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run", true);
 								runOnceKey.DeleteValue("apex", false);
 								// This call omits throwOnMissingValue, so it throws when
 								// "ApplicationName" is absent. The empty catch swallows that, and

@@ -20,7 +20,7 @@ namespace SystemTrayApp
         {
             try
             {
-                System.Net.NetworkInformation.Ping ping =
+                using System.Net.NetworkInformation.Ping ping =
                 new System.Net.NetworkInformation.Ping();
                 System.Net.NetworkInformation.PingReply pingReply =
                 ping.Send(Globals.ServiceNow_URL, 5 * 1000);
@@ -76,7 +76,7 @@ namespace SystemTrayApp
                     stream.Close();
                 }
 
-                HttpWebResponse response = (HttpWebResponse)request.GetResponse();
+                using HttpWebResponse response = (HttpWebResponse)request.GetResponse();
 
                 string webresponse = response.ToString();
                 //Get response stream and read answere
@@ -84,7 +84,7 @@ namespace SystemTrayApp
                 // The check for Stream.Null also covers a response that carries no body.
                 if (receiveStream != null && receiveStream != System.IO.Stream.Null)
                 {
-                    System.IO.StreamReader srd = new System.IO.StreamReader(receiveStream);
+                    using System.IO.StreamReader srd = new System.IO.StreamReader(receiveStream);
                     string str = "";
                     string line = null;
 
@@ -93,9 +93,7 @@ namespace SystemTrayApp
                         str += line;
                     }
 
-                    // The test is "> 0", so a body that begins with "__error" at index 0 is not
-                    // caught and falls through to the status check.
-                    if (str.IndexOf("__error") > 0)
+                    if (str.IndexOf("__error") >= 0)
                     {
                         LogWriter.WriteLog(str, true);
                         return "error";
@@ -105,11 +103,7 @@ namespace SystemTrayApp
                 // Any status other than 200 that does not throw, such as 201 or 204, is returned
                 // as "error". GetResponse throws on 4xx and 5xx codes, so those arrive in the
                 // catch block.
-                // The response is closed before the check: Mono keeps the connection of an empty
-                // body until then, and a later request to the instance waits for it.
-                HttpStatusCode status = response.StatusCode;
-                response.Close();
-                if (status == HttpStatusCode.OK)
+                if (response.StatusCode == HttpStatusCode.OK)
                 {
                     return "ok";
                 }
@@ -153,12 +147,12 @@ namespace SystemTrayApp
                 request.Headers.Add(HttpRequestHeader.Authorization, "Basic " + ProcessIcon.pwd(3));
                 // Headers can also contain special ServiceNow Headers https://docs.servicenow.com/bundle/newyork-servicenow-platform/page/integrate/web-services/reference/r_HttpRequestHeadersWeb.html?cshalt=1
 
-                HttpWebResponse response = (HttpWebResponse)request.GetResponse();
+                using HttpWebResponse response = (HttpWebResponse)request.GetResponse();
 
                 string webresponse = response.ToString();
                 string sbuilder = "";
                 //Get response stream and read answere
-                System.IO.StreamReader srd = new System.IO.StreamReader(response.GetResponseStream());
+                using System.IO.StreamReader srd = new System.IO.StreamReader(response.GetResponseStream());
                 string line = "";
                 while ((line = srd.ReadLine()) != null)
                 {
@@ -188,10 +182,10 @@ namespace SystemTrayApp
                 var request = (HttpWebRequest)WebRequest.Create(URI);
                 var encoder = new UTF8Encoding();
 
-                // The field and value are placed between single quotes without escaping, so a
-                // quote inside either one changes the JSON that is sent. For example, field
-                // "state" and value "3" produce {'state':'3'}.
-                string SampleData = "{'" + updatefield + "':'" + updatevalue + "'}";
+                // The field and value are written by the JSON serializer, which escapes quotes,
+                // backslashes and line breaks. For example, field "state" and value "3" produce
+                // {"state":"3"}.
+                string SampleData = new System.Web.Script.Serialization.JavaScriptSerializer().Serialize(new System.Collections.Generic.Dictionary<string, string> { { updatefield, updatevalue } });
                 var data = encoder.GetBytes(SampleData);
 
                 // Here we will upload the XML dataset as a JSON request
@@ -212,10 +206,10 @@ namespace SystemTrayApp
                     stream.Close();
                 }
 
-                HttpWebResponse response = (HttpWebResponse)request.GetResponse();
+                using HttpWebResponse response = (HttpWebResponse)request.GetResponse();
 
                 string webresponse = response.ToString();
-                System.IO.StreamReader srd = new System.IO.StreamReader(response.GetResponseStream());
+                using System.IO.StreamReader srd = new System.IO.StreamReader(response.GetResponseStream());
                 string sbuilder = "";
                 string line;
                 while ((line = srd.ReadLine()) != null)

@@ -127,8 +127,7 @@ app.MapMethods("/api/now/table/{table}/{sys_id}", new[] { "PATCH" }, (HttpContex
         {
             return Results.NotFound(new { error = new { message = "No Record found" } });
         }
-        // The program sends {'field':'value'} with single quotes.
-        foreach (var field in ParseRecord(((string)context.Items["body"]).Replace('\'', '"')))
+        foreach (var field in ParseRecord((string)context.Items["body"]))
         {
             record[field.Key] = field.Value;
         }

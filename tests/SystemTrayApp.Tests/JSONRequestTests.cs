@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Web.Script.Serialization;
 using Xunit;
 
 namespace SystemTrayApp.Tests
@@ -38,6 +40,18 @@ namespace SystemTrayApp.Tests
             string sys_id = read.Split(new[] { "\"sys_id\":\"" }, StringSplitOptions.None)[1].Substring(0, 32);
             Assert.Contains("\"state\":\"3\"", JSONRequest.SN_WebRequest_update("incident", sys_id, "state", "3"));
             Assert.Contains("\"state\":\"3\"", JSONRequest.SN_WebRequest_read("incident", "short_description=" + name, "state", 10));
+
+            // A value with a quote, a backslash and a line break is stored as it is.
+            string description = "it's C:\\temp\r\nnext";
+            JSONRequest.SN_WebRequest_update("incident", sys_id, "description", description);
+            string stored = JSONRequest.SN_WebRequest_read("incident", "short_description=" + name, "description", 10);
+            Assert.Equal(description, new JavaScriptSerializer().Deserialize<Dictionary<string, List<Dictionary<string, string>>>>(stored)["result"][0]["description"]);
+
+            // Creates in a row each get their answer: no connection is left held by the last.
+            for (int i = 0; i < 3; i++)
+            {
+                Assert.Equal("ok", JSONRequest.SN_WebRequest_create("incident", "insert", "{\"state\":\"1\"}"));
+            }
         }
 
         [Fact]
