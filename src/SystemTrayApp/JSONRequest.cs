@@ -78,24 +78,23 @@ namespace SystemTrayApp
 
                 using HttpWebResponse response = (HttpWebResponse)request.GetResponse();
 
-                string webresponse = response.ToString();
                 //Get response stream and read answere
                 System.IO.Stream receiveStream = response.GetResponseStream();
                 // The check for Stream.Null also covers a response that carries no body.
                 if (receiveStream != null && receiveStream != System.IO.Stream.Null)
                 {
                     using System.IO.StreamReader srd = new System.IO.StreamReader(receiveStream);
-                    string str = "";
+                    string body = "";
                     string line = null;
 
                     while ((line = srd.ReadLine()) != null)
                     {
-                        str += line;
+                        body += line;
                     }
 
-                    if (str.IndexOf("__error") >= 0)
+                    if (body.IndexOf("__error") >= 0)
                     {
-                        LogWriter.WriteLog(str, true);
+                        LogWriter.WriteLog(body, true);
                         return "error";
                     }
                 }
@@ -137,7 +136,6 @@ namespace SystemTrayApp
                 URI += "&sysparm_fields=" + sysparm_fields;
 
                 var request = (HttpWebRequest)WebRequest.Create(URI);
-                var encoder = new UTF8Encoding();
 
                 request.ProtocolVersion = HttpVersion.Version11;
                 request.Method = "GET";
@@ -149,17 +147,16 @@ namespace SystemTrayApp
 
                 using HttpWebResponse response = (HttpWebResponse)request.GetResponse();
 
-                string webresponse = response.ToString();
-                string sbuilder = "";
+                string body = "";
                 //Get response stream and read answere
                 using System.IO.StreamReader srd = new System.IO.StreamReader(response.GetResponseStream());
                 string line = "";
                 while ((line = srd.ReadLine()) != null)
                 {
-                    sbuilder += line;
+                    body += line;
                 }
 
-                return sbuilder;
+                return body;
             }
             catch (Exception e)
             {
@@ -185,8 +182,8 @@ namespace SystemTrayApp
                 // The field and value are written by the JSON serializer, which escapes quotes,
                 // backslashes and line breaks. For example, field "state" and value "3" produce
                 // {"state":"3"}.
-                string SampleData = new System.Web.Script.Serialization.JavaScriptSerializer().Serialize(new System.Collections.Generic.Dictionary<string, string> { { updatefield, updatevalue } });
-                var data = encoder.GetBytes(SampleData);
+                string postData = new System.Web.Script.Serialization.JavaScriptSerializer().Serialize(new System.Collections.Generic.Dictionary<string, string> { { updatefield, updatevalue } });
+                var data = encoder.GetBytes(postData);
 
                 // Here we will upload the XML dataset as a JSON request
                 // https://community.servicenow.com/community?id=community_question&sys_id=2e0711a5674973005a5fad2c416d43a2
@@ -208,16 +205,15 @@ namespace SystemTrayApp
 
                 using HttpWebResponse response = (HttpWebResponse)request.GetResponse();
 
-                string webresponse = response.ToString();
                 using System.IO.StreamReader srd = new System.IO.StreamReader(response.GetResponseStream());
-                string sbuilder = "";
+                string body = "";
                 string line;
                 while ((line = srd.ReadLine()) != null)
                 {
-                    sbuilder += line;
+                    body += line;
                 }
 
-                return sbuilder;
+                return body;
 
             }
             catch (Exception e)
