@@ -13,7 +13,7 @@ namespace SystemTrayApp
         /// Set only while the About box is open. Every menu handler except Exit checks it, so
         /// clicks do nothing while that modal dialog is showing.
         /// </summary>
-        bool _aboutToClose = false;
+        bool _aboutBoxOpen = false;
 
         /// <summary>
         /// Builds a new menu on each call. The handlers are bound to this instance, so the About
@@ -166,20 +166,20 @@ namespace SystemTrayApp
 
         void About_Click(object sender, EventArgs e)
         {
-            if (!_aboutToClose)
+            if (!_aboutBoxOpen)
             {
                 // open the window
-                _aboutToClose = true;
+                _aboutBoxOpen = true;
                 // ShowDialog blocks until the box is closed, so the flag stays true for the
                 // dialog's whole lifetime and is cleared only afterwards.
                 new AboutBox().ShowDialog();
-                _aboutToClose = false;
+                _aboutBoxOpen = false;
             }
         }
 
         void Support_Click(object sender, EventArgs e)
         {
-            if (!_aboutToClose)
+            if (!_aboutBoxOpen)
             {
                 ToolStripMenuItem item = sender as ToolStripMenuItem;
                 // Shared by the support and chat items. The URL comes from the clicked item's Tag,
@@ -190,7 +190,7 @@ namespace SystemTrayApp
 
         void helpSpeedTest_Click(object sender, EventArgs e)
         {
-            if (!_aboutToClose)
+            if (!_aboutBoxOpen)
             {
                 BusyApplications.GoToURL("https://" + Globals.ServiceNow_URL + "/connection_test.do");
             }
@@ -199,7 +199,7 @@ namespace SystemTrayApp
 
         void ignoreFor1Hour(object sender, EventArgs e)
         {
-            if (!_aboutToClose)
+            if (!_aboutBoxOpen)
             {
       
                 // This acts as a toggle. A pause still in the future is cancelled by setting it to
@@ -222,7 +222,7 @@ namespace SystemTrayApp
 
         void lastmsg(object sender, EventArgs e)
         {
-            if (!_aboutToClose)
+            if (!_aboutBoxOpen)
             {
                     ProcessIcon.u_sysicon.ShowBubble(2000, Properties.Settings.Default.lastmsgdesc, Properties.Settings.Default.lastmsgtitle, ToolTipIcon.Info, Properties.Settings.Default.lastmsgurl);
 
@@ -231,7 +231,7 @@ namespace SystemTrayApp
 
         void minusaDay(object sender, EventArgs e)
         {
-            if (!_aboutToClose)
+            if (!_aboutBoxOpen)
             {
                 try
                 {
@@ -257,7 +257,7 @@ namespace SystemTrayApp
 
         void TogglebusyLight(object sender, EventArgs e)
         {
-            if (!_aboutToClose)
+            if (!_aboutBoxOpen)
             {
                 OtherUsefulFunctions.ChangeBusyLightState();
                 ProcessIcon.u_sysicon.ShowBubble(2000, "The BusyLight is " + OtherUsefulFunctions.GetBusyLightState(), "BusyLight", ToolTipIcon.Info, "");
@@ -266,7 +266,7 @@ namespace SystemTrayApp
 
         void ignorecrash(object sender, EventArgs e)
         {
-            if (!_aboutToClose)
+            if (!_aboutBoxOpen)
             {
 
                 // The flag is flipped and saved before the message is built, so the bubble reports
@@ -283,7 +283,7 @@ namespace SystemTrayApp
 
         void emailaddress(object sender, EventArgs e)
         {
-            if (!_aboutToClose)
+            if (!_aboutBoxOpen)
             {
                 string strInputBox = Microsoft.VisualBasic.Interaction.InputBox("Please enter email address", "Email", "", -1, -1);
             }
@@ -291,7 +291,7 @@ namespace SystemTrayApp
 
         void systemaudit(object sender, EventArgs e)
         {
-            if (!_aboutToClose)
+            if (!_aboutBoxOpen)
             {
                 // The running bubble is shown before the audit starts. A second bubble, shown for
                 // 3000 ms, reports whether RunAudit returned true.
@@ -312,7 +312,7 @@ namespace SystemTrayApp
 
         void syvavikURL(object sender, EventArgs e)
         {
-            if (!_aboutToClose)
+            if (!_aboutBoxOpen)
             {
                 BusyApplications.GoToURL("http://www.syvavik.example");
             }
