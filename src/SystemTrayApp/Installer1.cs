@@ -54,9 +54,9 @@ namespace SystemTrayApp
 						{
 								using (TaskService ts = new TaskService())
 								{
-										Microsoft.Win32.TaskScheduler.Task Tasks = ts.FindTask("APEXUpdate", true);
+										Microsoft.Win32.TaskScheduler.Task task = ts.FindTask("APEXUpdate", true);
 
-										if (!(Tasks == null))
+										if (!(task == null))
 										{
 												ts.RootFolder.DeleteTask("APEXUpdate", true);
 										}
@@ -66,18 +66,18 @@ namespace SystemTrayApp
 						{
 								EventLog applog = new EventLog("Application");
 								applog.Source = ".NET Runtime";
-								applog.WriteEntry("Error removing scheduled task during installer1.cs: " + e.Message.ToString(), EventLogEntryType.Error, 1000);
+								applog.WriteEntry("Error removing scheduled task during installer1.cs: " + e.Message, EventLogEntryType.Error, 1000);
 						}
 
 						var exeName = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\SystemTrayApp.exe";
 						try
 						{
-								using RegistryKey runOnceKey = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run", true);
-								runOnceKey.DeleteValue("apex", false);
+								using RegistryKey runKey = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run", true);
+								runKey.DeleteValue("apex", false);
 								// This call omits throwOnMissingValue, so it throws when
 								// "ApplicationName" is absent. The empty catch swallows that, and
 								// also a null key when the Run key does not exist.
-								runOnceKey.DeleteValue("ApplicationName");
+								runKey.DeleteValue("ApplicationName");
 						}
 						catch
 						{
@@ -91,7 +91,7 @@ namespace SystemTrayApp
 						{
 								EventLog applog = new EventLog("Application");
 								applog.Source = ".NET Runtime";
-								applog.WriteEntry("Error SetCurrentDirectory during installer1.cs: " + e.Message.ToString(), EventLogEntryType.Error, 1000);
+								applog.WriteEntry("Error SetCurrentDirectory during installer1.cs: " + e.Message, EventLogEntryType.Error, 1000);
 						}
 
 						try
@@ -109,7 +109,7 @@ namespace SystemTrayApp
 						{
 								EventLog applog = new EventLog("Application");
 								applog.Source = ".NET Runtime";
-								applog.WriteEntry("Error StartProcessAsCurrentUser during installer1.cs: " + e.Message.ToString(), EventLogEntryType.Error, 1000);
+								applog.WriteEntry("Error StartProcessAsCurrentUser during installer1.cs: " + e.Message, EventLogEntryType.Error, 1000);
 								applog.WriteEntry("Installed APEXapp. Running new version via process.start().", EventLogEntryType.Information, 1000);
 								Process.Start(exeName);
 						}
